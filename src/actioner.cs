@@ -93,7 +93,7 @@ namespace FolderChecker
                 if (String.IsNullOrWhiteSpace(Form1.executePath))
                 {
                     myProcess.StartInfo.FileName = Form1.executeArgs;
-                    myProcess.Start();
+                    isRunning = myProcess.Start();
                 }
                 else
                 {
@@ -104,9 +104,8 @@ namespace FolderChecker
                         args = args.Replace("\\", "/");
                     }
                     myProcess.StartInfo.Arguments = args;
-                    myProcess.Start();
+                    isRunning = myProcess.Start();
                 }
-                isRunning = true;
             }
             catch
             {
