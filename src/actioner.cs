@@ -7,7 +7,7 @@ namespace FolderChecker
 {
     static class actioner
     {
-        public static void runAction(int type, bool comand, bool sound, bool teleg, string pcid)
+        public static void runAction(int type, bool command, bool sound, bool teleg, string pcid)
         {
             string res = "";
 
@@ -25,7 +25,7 @@ namespace FolderChecker
                     MessageBox.Show("Internal error");
                     break;
             }
-            if (comand)
+            if (command)
             {
                 executioner.run();
             }
